@@ -5,12 +5,12 @@ namespace COMPortManager
     public static class ByteArrayExtensionClass
     {
         /// <summary>
-        /// Packs bits most significant first, so bits 0 and 7 set give 0x81; Count is expected to
-        /// be a multiple of 8.
+        /// Packs bits most significant first, so bits 0 and 7 set give 0x81; a last, partial byte is
+        /// filled with zero bits.
         /// </summary>
         public static byte[] ToByteArray(this BitArray bits)
         {
-            int numBytes = bits.Count / 8;
+            int numBytes = (bits.Count + 7) / 8;
             byte[] bytes = new byte[numBytes];
 
             int byteIndex = 0, bitIndex = 0;

@@ -16,7 +16,7 @@ namespace COMPortManager
         public Handshake Handshake;
 
         /// <summary>
-        /// Handshake always starts as None here, whatever is passed in; only FromString can set it.
+        /// Takes the five settings as they are given.
         /// </summary>
         public COMPortParameters(int bitsPerSecond, int dataBits, Parity parity, StopBits stopBits, Handshake handshake)
         {
@@ -24,13 +24,13 @@ namespace COMPortManager
             DataBits = dataBits;
             Parity = parity;
             StopBits = stopBits;
-            Handshake = Handshake.None;
+            Handshake = handshake;
         }
 
         /// <summary>
         /// Expects at least four comma-separated fields (speed, parity, data bits, stop bits), or
-        /// indexing throws. A fifth field sets the handshake. Codes are lower-case and matched
-        /// exactly, and an unknown code leaves that field unchanged.
+        /// indexing throws. A fifth field sets the handshake; without one it is None. Codes are
+        /// lower-case and matched exactly, and an unknown code leaves that field unchanged.
         /// </summary>
         public void FromString(string sourceString)
         {
@@ -69,8 +69,7 @@ namespace COMPortManager
                     StopBits = StopBits.Two;
                     break;
             }
-            // Without a fifth field the handshake keeps its current value rather than being reset
-            // to None.
+            // Without a fifth field the handshake is None, as ToString writes it.
             if (parameters.Length > 4)
             {
                 // Handshake required as well
@@ -85,6 +84,8 @@ namespace COMPortManager
                         break;
                 }
             }
+            else
+                Handshake = Handshake.None;
         }
 
         /// <summary>
