@@ -94,8 +94,7 @@ namespace COMPortManager
         /// </summary>
         public override string ToString()
         {
-            string returnStr = "";
-            returnStr = BitsPerSecond.ToString(CultureInfo.InvariantCulture);
+            string returnStr = BitsPerSecond.ToString(CultureInfo.InvariantCulture);
             switch (Parity)
             {
                 case Parity.Even:
